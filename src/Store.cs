@@ -1,0 +1,180 @@
+using UnityEngine;
+using Prime31;
+
+
+public class Store : MonoBehaviour
+{
+
+
+	GUITexture background;
+	GUITexture brsh;
+	GUITexture lboard;
+	GUITexture google;
+	GUITexture achiev;
+	
+	GUITexture home;
+	GUITexture lvlcomtext;
+	GUITexture lvlcombox;
+	GUITexture next;
+	
+	GUITexture title;
+	GUITexture mgames;
+	GUITexture fb;
+	GUITexture lvltext;
+	GUITexture noads;
+	GUITexture trucks;
+	GUITexture levels;
+	
+	GUITexture lockTex1;
+	GUITexture lockTex2;
+	GUITexture lockTex3;
+	
+	int nextlevel;
+	bool onTimeclick;
+	bool mgamesclicked;
+	
+	
+	Vector3 _titlePos = new Vector3(0.45f, 0.81f, 1f);
+	Vector3 _lvlconboxpos = new Vector3(0.01f, 0.079f, 1f);
+	Vector3 _homepos = new Vector3(0.3f, 0.1f, 1f);
+	Vector3 _mgamespos = new Vector3(0.37f, 0.08f, 1f);
+	Vector3 _nextpos = new Vector3(0.44f, 0.075f, 1f);
+	Vector3 _fbpos = new Vector3(0.15f, 0.06f, 1f);
+	Vector3 _lvlcomtxtpos = new Vector3(0.15f, 0.67f, 1f);
+	Vector3 _lvltxtpos = new Vector3(0.06f, 0.75f, 1f);
+	Vector3 _lboardpos = new Vector3(0.01f, 0.0f, 1f);
+	Vector3 _googlepos = new Vector3(0.632f, 0.09f, 1f);
+	Vector3 _achpos = new Vector3(0.1f, 0.0f, 1f);
+	Vector3 _brshpos = new Vector3(0.2f, 0.2f, 1f);
+	Vector3 _noadspos = new Vector3(0.23f, 0.35f, 1f);
+	Vector3 _truckspos = new Vector3(0.23f, 0.35f, 1f);
+	Vector3 _levelspos = new Vector3(0.23f, 0.35f, 1f);
+	Vector3 _lock1pos = new Vector3(0.23f, 0.28f, 1f);
+	Vector3 _lock2pos = new Vector3(0.23f, 0.28f, 1f);
+	Vector3 _lock3pos = new Vector3(0.23f, 0.28f, 1f);
+	
+	static string[] skus = new string[] {"com.calvivia.bussimulator3d.noads", "com.calvivia.bussimulator3d.unlockallbus", "com.calvivia.bussimulator3d.unlockallbusandlevels" };
+
+
+	void Start()
+	{
+		onTimeclick = false;
+			background = GameObject.Find("BG").guiTexture;
+			background.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+
+			title = GameObject.Find("title").guiTexture;
+			title.pixelInset = new Rect(0, 0, Screen.width / 24, 0);
+			
+			home = GameObject.Find("home").guiTexture;
+			home.pixelInset = new Rect(0, 0, Screen.width / 9, Screen.width / 10);
+	
+			mgames = GameObject.Find("mgames").guiTexture;
+			mgames.pixelInset = new Rect(0, 0, Screen.width / 9, Screen.width / 10);
+
+
+
+
+			noads = GameObject.Find("Noads").guiTexture;
+			noads.pixelInset = new Rect(0, 0, Screen.width / 3.4f, Screen.width/5);
+		
+			trucks = GameObject.Find("trucks").guiTexture;
+			trucks.pixelInset = new Rect(0, 0, Screen.width / 3.4f, Screen.width/5);
+		
+			levels = GameObject.Find("levels").guiTexture;
+			levels.pixelInset = new Rect(0, 0, Screen.width / 3.4f, Screen.width/5);
+			
+			lockTex1 = GameObject.Find("lock1").guiTexture;
+			lockTex1.pixelInset = new Rect(0, 0, Screen.width / 8, Screen.width/16);
+			 
+			lockTex2 = GameObject.Find("lock2").guiTexture;
+			lockTex2.pixelInset = new Rect(0, 0, Screen.width / 8, Screen.width/16);
+			
+			lockTex3 = GameObject.Find("lock3").guiTexture;
+			lockTex3.pixelInset = new Rect(0, 0, Screen.width / 8, Screen.width/16);
+
+			
+
+
+
+		iTween.FadeTo(background.gameObject, iTween.Hash("alpha", 1, "time", .5f, "delay", 0f, "easetype", "easeincubic"));
+		iTween.FadeTo(title.gameObject, iTween.Hash("alpha", 1, "time", 1, "delay", .2f, "easetype", "easeincubic"));
+		iTween.ScaleTo(title.gameObject, iTween.Hash("x", .1, "y", .1, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
+		iTween.MoveTo(title.gameObject, iTween.Hash("y", (double)_titlePos.y, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
+		iTween.MoveTo(home.gameObject, iTween.Hash("y", (double)_homepos.y, "time", .5f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(mgames.gameObject, iTween.Hash("y", (double)_mgamespos.y, "time", 1, "delay", 1f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(noads.gameObject, iTween.Hash("y", (double)_noadspos.y, "time", .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(trucks.gameObject, iTween.Hash("y", (double)_truckspos.y, "time", .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(levels.gameObject, iTween.Hash("y", (double)_levelspos.y, "time", .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(lockTex1.gameObject, iTween.Hash("y", (double)_lock1pos.y, "time",  .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(lockTex2.gameObject, iTween.Hash("y", (double)_lock2pos.y, "time",  .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(lockTex3.gameObject, iTween.Hash("y", (double)_lock3pos.y, "time",  .75f, "delay", 1, "easetype", "easeOutQuint"));
+		
+		checkLocks();
+	
+	}
+	
+	void Update ()
+	{
+	}
+	
+	void OnDisable ()
+	{
+	
+	}
+	
+	 void MovementControl (Vector2 position)
+	{
+		if (home.GetScreenRect ().Contains (position)) {
+			Application.LoadLevel ("Menu");
+		}
+
+		if (noads.GetScreenRect ().Contains (position) && (!onTimeclick) && lockTex1.gameObject.activeInHierarchy == true) {
+			onTimeclick = true;
+			
+		}
+		if (trucks.GetScreenRect ().Contains (position) && (!onTimeclick) && lockTex2.gameObject.activeInHierarchy == true) {
+			onTimeclick = true;
+		}
+
+		if (levels.GetScreenRect ().Contains (position) && (!onTimeclick) && lockTex3.gameObject.activeInHierarchy == true) {
+			onTimeclick = true;
+		}
+	}
+	
+	
+	void checkLocks ()
+	{
+		if (PlayerPrefs.GetString (gameEnum.NoAds) == "true") {
+			if (lockTex1) {
+				lockTex1.gameObject.SetActive (false);
+			}
+		}
+		if (PlayerPrefs.GetString (gameEnum.Bus2unlocked) == "true" && PlayerPrefs.GetString (gameEnum.Bus3unlocked) == "true" 
+			&& PlayerPrefs.GetString (gameEnum.Bus4unlocked) == "true" && PlayerPrefs.GetString (gameEnum.Bus5unlocked) == "true"
+			&& PlayerPrefs.GetString (gameEnum.gplusclicked) == "true") {
+			if (lockTex2) {
+				lockTex2.gameObject.SetActive (false);
+
+			}
+		}
+		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 10 && lockTex3.gameObject.activeInHierarchy == true
+			&& PlayerPrefs.GetString (gameEnum.Bus2unlocked) == "true" && PlayerPrefs.GetString (gameEnum.Bus3unlocked) == "true" 
+			&& PlayerPrefs.GetString (gameEnum.Bus4unlocked) == "true" && PlayerPrefs.GetString (gameEnum.Bus5unlocked) == "true"
+			&& PlayerPrefs.GetString (gameEnum.gplusclicked) == "true") {
+			if (lockTex3) {
+					lockTex3.gameObject.SetActive (false);
+			
+			}
+		}
+
+	}	
+	
+
+	void purchaseFailedEvent (string error)
+	{
+	}
+	
+	void queryInventoryFailedEvent (string error)
+	{
+	}
+}
