@@ -1,0 +1,6 @@
+/// <summary>
+/// Whether the level's timer runs.
+/// </summary>
+public class timerClass {
+	public static bool timeStarted;
+}
