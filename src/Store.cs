@@ -115,6 +115,9 @@ public class Store : MonoBehaviour
 	
 	void Update ()
 	{
+		if (Input.GetMouseButton (0)) {
+			MovementControl (Input.mousePosition);
+		}
 	}
 	
 	void OnDisable ()
@@ -130,14 +133,16 @@ public class Store : MonoBehaviour
 
 		if (noads.GetScreenRect ().Contains (position) && (!onTimeclick) && lockTex1.gameObject.activeInHierarchy == true) {
 			onTimeclick = true;
-			
+			GoogleIAB.purchaseProduct (skus [0]);
 		}
 		if (trucks.GetScreenRect ().Contains (position) && (!onTimeclick) && lockTex2.gameObject.activeInHierarchy == true) {
 			onTimeclick = true;
+			GoogleIAB.purchaseProduct (skus [1]);
 		}
 
 		if (levels.GetScreenRect ().Contains (position) && (!onTimeclick) && lockTex3.gameObject.activeInHierarchy == true) {
 			onTimeclick = true;
+			GoogleIAB.purchaseProduct (skus [2]);
 		}
 	}
 	

@@ -137,6 +137,22 @@ public class StorePage : MonoBehaviour
 	}
 	
 	
+	void OnEnable ()
+	{
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
+	}
+	
+	void OnDisable ()
+	{
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+	}
+	
 	void checkLocks ()
 	{
 		

@@ -55,7 +55,7 @@ public class multitouch : MonoBehaviour
         Gbrake.pixelInset = new Rect(0, 0, Screen.width / 12 , Screen.height / 8);
 
         // The button group starts hidden, and MovementControl ignores screen presses until
-        // something activates it again.
+        // newsmoothfollow.showbtns shows it (Update).
         controls = GameObject.Find("NewPlayareabtns");
         controls.SetActive(false);
     }
@@ -67,6 +67,7 @@ public class multitouch : MonoBehaviour
 		// next frame.
 		accelG = false;
 		deAccelG = false;
+        controls.SetActive(newsmoothfollow.showbtns);
         Input.multiTouchEnabled = true;
         for (int i = 0; i < Input.touchCount; i++)
         {

@@ -254,7 +254,7 @@ public class newsmoothfollow : MonoBehaviour
 		yield return new WaitForSeconds(sec);
 		isintro = false;
         JControlledCar.camview = 1;
-        
+        SkipIt();
 	}
 
 	/// <summary>
@@ -346,6 +346,7 @@ public class newsmoothfollow : MonoBehaviour
         if (showbtns)
         {
             float startingTime = newsmoothfollow.startTime;
+            restSeconds = countDownSeconds - (Time.time - startingTime);
             if(restSeconds == 60)
             {
                 print("One Minute Left");
@@ -359,6 +360,7 @@ public class newsmoothfollow : MonoBehaviour
           roundedRestSeconds = Mathf.CeilToInt(restSeconds);
             displaySeconds = Math.Abs(roundedRestSeconds % 60);
             displayMinutes = Math.Abs(roundedRestSeconds / 60);
+            text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
             GUI.Label(new Rect(Screen.width / 2, Screen.height / 20, Screen.width / 3, Screen.height / 3), text, myStyle);
         }
 
