@@ -56,20 +56,21 @@ namespace UnityEngine
 			for (int i = (int)Math.Ceiling(seconds / step - 1e-3); i > 0; i--) Frame(step);
 		}
 
-		// A press and, a frame later, a release at the point.
-		public static void Click(Vector3 at)
+		// Holds mouse button 0 down over the button's centre for a frame.
+		public static void Press(GUITexture button)
 		{
-			mousePosition = at;
+			Rect r = button.GetScreenRect();
+			mousePosition = new Vector3(r.x + r.width / 2f, r.y + r.height / 2f, 0f);
 			held.Add(KeyCode.Mouse0);
-			Frame();
-			held.Remove(KeyCode.Mouse0);
 			Frame();
 		}
 
+		// A press and, a frame later, the release.
 		public static void Click(GUITexture button)
 		{
-			Rect r = button.GetScreenRect();
-			Click(new Vector3(r.x + r.width / 2f, r.y + r.height / 2f, 0f));
+			Press(button);
+			held.Remove(KeyCode.Mouse0);
+			Frame();
 		}
 
 		public static void Frame(float step = 1f / 60f)
@@ -264,7 +265,7 @@ namespace UnityEngine
 
 		public static void Clear()
 		{
-			objects.Clear();
+			foreach (GameObject go in objects.ToArray()) Kill(go);
 			assets.Clear();
 			destroys.Clear();
 			scenes.Clear();
