@@ -40,8 +40,8 @@ Show("passengers placed at " + GameObject.Find("passinger1").transform.position 
 Host.Run(8.1f);
 Transform camera = Camera.main.transform;
 Show("after the intro the camera is " + Vector3.Distance(camera.position, bus.position).ToString("F1") + " from the bus, timer " + GUI.labels[0]);
-Host.Run(65f);
-Show("65 s later: timer " + GUI.labels[0]);
+Host.Run(65.5f);
+Show("65.5 s later: timer " + GUI.labels[0]);
 
 static GUITexture Gui(string name) { return GameObject.Find(name).guiTexture; }
 static void Step(string text) { System.Console.WriteLine("\n== " + text); }

@@ -14,7 +14,7 @@ public abstract class Run
 		Host.Clear();
 		Scenes.Register();
 		JMenu.bgPlaying = mute.mute1 = newsmoothfollow.showbtns = false;
-		charExpression.canMove = charExpression.canMoveOn = false;
+		charExpression.canMove = charExpression.canMoveOn = charExpression2.canMoveOn = false;
 		selectedBikeData.selectedbike = null;
 		JControlledCar.camview = JControlledCar.currentlevel = 0;
 	}
