@@ -28,6 +28,17 @@ public class MenuTests : Run
 		Host.Click(Gui("settingsBtn"));
 		Assert.Equal("settingsnew", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void PressingTheObjectTaggedPlay1OpensTheShowcase()
+	{
+		Load("JMenu");
+		Scenes.Put<Collider>("taxiSign", 0.5f, 1f, 0f).tag = "play1";
+		Host.mousePosition = new Vector3(640f, 360f, 0f);
+		Host.held.Add(KeyCode.Mouse0);
+		Host.Frame();
+		Assert.Equal("JCarSel", Application.loadedLevelName);
+	}
 }
 
 public class IntroTests : Run
@@ -74,6 +85,14 @@ public class MusicTests : Run
 		Host.Frame();
 		Assert.False(first);
 		Assert.False(JMenu.bgPlaying);
+
+		Load("settingsnew");
+		var third = Scenes.Put<BgSounds>("music", 0f, 0f);
+		Host.Frame();
+		Assert.NotNull(third.GetComponent<AudioSource>());
+		PlayerPrefs.SetInt("DBg", 1);
+		Host.Frame();
+		Assert.False(third);
 	}
 
 	[Fact]
