@@ -14,10 +14,7 @@ namespace Prime31
 		public string productId;
 	}
 
-	public class GoogleSkuInfo
-	{
-		public string productId;
-	}
+	public class GoogleSkuInfo { }
 
 	public static class GoogleIABManager
 	{
@@ -58,7 +55,7 @@ namespace Prime31
 		{
 			requests.Add("queryInventory");
 			var purchases = owned.ConvertAll(sku => new GooglePurchase { productId = sku });
-			var infos = new List<GoogleSkuInfo>(Array.ConvertAll(skus, sku => new GoogleSkuInfo { productId = sku }));
+			var infos = new List<GoogleSkuInfo>(Array.ConvertAll(skus, sku => new GoogleSkuInfo()));
 			Host.Later(() => GoogleIABManager.Inventory(purchases, infos));
 		}
 

@@ -16,15 +16,12 @@ namespace UnityEngine
 			float m = magnitude;
 			if (m > 1e-5f) { x /= m; y /= m; } else { x = y = 0f; }
 		}
-
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0f) { }
 
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }

@@ -60,7 +60,6 @@ namespace UnityEngine
 		internal bool active = true, kept;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -112,12 +111,10 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component
