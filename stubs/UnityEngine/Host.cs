@@ -133,7 +133,7 @@ namespace UnityEngine
 			if (scenes.TryGetValue(level, out Action build)) build();
 		}
 
-		static GameObject Root(GameObject go)
+		internal static GameObject Root(GameObject go)
 		{
 			Transform t = go.transform;
 			while (t.parent != null) t = t.parent;

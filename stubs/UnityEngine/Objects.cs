@@ -22,9 +22,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			Transform t = target is Component c ? c.transform : ((GameObject)target).transform;
-			while (t.parent != null) t = t.parent;
-			t.gameObject.kept = true;
+			Host.Root(target is Component c ? c.gameObject : (GameObject)target).kept = true;
 		}
 
 		public static Object Instantiate(Object original)
