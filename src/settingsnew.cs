@@ -126,9 +126,7 @@ public class settingsnew : MonoBehaviour
     void Update()
 	{
 		
-		// The button is held, not just pressed, so every hit action runs again on each frame of a
-		// single press.
-		if( Input.GetMouseButton(0))
+		if( Input.GetMouseButtonDown(0))
 		{
 			
 			MovementControl(Input.mousePosition);

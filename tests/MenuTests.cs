@@ -128,6 +128,8 @@ public class SettingsTests : Run
 	[Fact]
 	public void ShareAndMoreGamesGoToTheAdManagerAndSoundMutes()
 	{
+		// Share held for two frames.
+		Host.Press(Gui("f_b"));
 		Host.Click(Gui("f_b"));
 		Host.Click(Gui("more"));
 		Assert.Equal(new[] { "Share", "ShowMoreGames" }, IntegerAdsManager.Instance.requests);
