@@ -11,7 +11,7 @@ public class PartsTests : Run
 	}
 
 	[Fact]
-	public void CrashRelaySendsAtStartAndOnEachTrigger()
+	public void CrashRelaySendsOnlyWhenTriggered()
 	{
 		var target = Scenes.Put<Target>("target", 0f, 0f);
 		var relay = Scenes.Put<OnCrash>("bumper", 0f, 0f, 0f);
@@ -19,11 +19,11 @@ public class PartsTests : Run
 		relay.MessageWhat = "Crash";
 		relay.gameObject.AddComponent<Collider>().isTrigger = true;
 		Host.Frame();
-		Assert.Equal(1, target.crashes);
+		Assert.Equal(0, target.crashes);
 
 		Scenes.Put<Collider>("wall", 0f, 0f, 0.5f);
 		Host.Run(0.5f);
-		Assert.Equal(2, target.crashes);
+		Assert.Equal(1, target.crashes);
 	}
 
 	[Fact]
