@@ -64,14 +64,8 @@ public class pausescreen : MonoBehaviour
 		
 		if( Input.GetMouseButtonDown(0))
 		{
-			RaycastHit hit;
-			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-
-			// This runs on every press before the raycast, so close and more games respond
-			// anywhere. Home and retry also need the ray to hit a collider within 100 units.
 			MovementControl(Input.mousePosition);
 
-			if(Physics.Raycast(ray , out hit , 100.0f))
 			{
 				
 				if(homeBtn.HitTest(Input.mousePosition))

@@ -5,12 +5,11 @@ public class PauseTests : Run
 {
 	readonly GameObject panel;
 
-	// The paused level: the main camera, the panel's backing box in front of it and the panel's
-	// buttons, all at one place as the panel lays them out.
+	// The paused level: the main camera and the panel's buttons, all at one place as the panel lays
+	// them out, with no collider behind them.
 	public PauseTests()
 	{
 		Scenes.Put<Camera>("Main Camera", 0f, 0f, 0f).tag = "MainCamera";
-		Scenes.Put<Collider>("backing", 0f, 0f, 5f).size = new Vector3(100f, 100f, 1f);
 		panel = Scenes.Put<pausescreen>("pause", 0f, 0f).gameObject;
 		foreach (string name in new[] { "retry", "home", "mgames", "close" })
 			Scenes.Put<GUITexture>(name, 0f, 0.5f, 0f, panel.transform);
