@@ -88,8 +88,7 @@ public class JMenu : MonoBehaviour {
 		ButtonAction();
 		
 		
-		// Acts on mouse release; tapping a spot covered by both button rects loads both scenes in
-		// turn.
+		// Acts on mouse release; a spot covered by both button rects counts as play.
 		if(Input.GetKeyUp(KeyCode.Mouse0))
 		{
 			Mouseclicked(Input.mousePosition);
@@ -108,7 +107,7 @@ public class JMenu : MonoBehaviour {
 		}
 		
 		
-		if(settings_Btn.GetScreenRect().Contains(pos))
+		else if(settings_Btn.GetScreenRect().Contains(pos))
 		{	
 			Application.LoadLevel("settingsnew");
 		}
