@@ -113,9 +113,9 @@ public class newsmoothfollow : MonoBehaviour
         }
         print(car_selection.LEVELNUMBER + " level num for chekcing");
 
-        // The branch is chosen from the raw stored value, not the adjusted LEVELNUMBER. Day 1 uses
-        // index 0 and only the first set, day 2 places two sets, and 3 or more places all three.
-        if (PlayerPrefs.GetInt("CurbtnDay" + PlayerPrefs.GetString("CurbtnDayText")) == 1)
+        // The branch is chosen from the adjusted LEVELNUMBER. Day 1 uses index 0 and only the first
+        // set, day 2 places two sets, and 3 or more places all three.
+        if (car_selection.LEVELNUMBER == 1)
         {
             Debug.Log("in 1 "+ car_selection.LEVELNUMBER);
             passinger1.transform.position = pickUpPassinger1[0].transform.position;
@@ -127,7 +127,7 @@ public class newsmoothfollow : MonoBehaviour
             destination1.transform.position = dropingPointsPlyer1[0].transform.position;
             destination1.transform.rotation = dropingPointsPlyer1[0].transform.rotation;
         }
-        else if (PlayerPrefs.GetInt("CurbtnDay" + PlayerPrefs.GetString("CurbtnDayText")) == 2)
+        else if (car_selection.LEVELNUMBER == 2)
         {
             Debug.Log("in 2 "+ car_selection.LEVELNUMBER);
             // Index LEVELNUMBER - 1, so each array needs at least LEVELNUMBER entries. Day 5 reads
@@ -152,7 +152,7 @@ public class newsmoothfollow : MonoBehaviour
             destination2.transform.position = dropingPointsPlyer2[car_selection.LEVELNUMBER - 1].transform.position;
             destination2.transform.rotation = dropingPointsPlyer2[car_selection.LEVELNUMBER - 1].transform.rotation;
         }
-        else if (PlayerPrefs.GetInt("CurbtnDay" + PlayerPrefs.GetString("CurbtnDayText")) >= 3)
+        else if (car_selection.LEVELNUMBER >= 3)
         {
             Debug.Log("in 3 " + car_selection.LEVELNUMBER);
             passinger1.transform.position = pickUpPassinger1[car_selection.LEVELNUMBER - 1].transform.position;
