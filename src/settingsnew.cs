@@ -72,22 +72,22 @@ public class settingsnew : MonoBehaviour
 	{
 		_box = GameObject.Find("box").guiTexture;
 		// At 1920x1080 the box is 1574x821.
-		_box.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.82f, (float)Screen.height * 0.76f);
+		_box.pixelInset = new Rect(0f, 0f, Screen.width * 0.82f, Screen.height * 0.76f);
 		_f_b = GameObject.Find("f_b").guiTexture;
-		_f_b.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.093f, (float)Screen.height * 0.152f);
+		_f_b.pixelInset = new Rect(0f, 0f, Screen.width * 0.093f, Screen.height * 0.152f);
 		_more = GameObject.Find("more").guiTexture;
-		_more.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.093f, (float)Screen.height * 0.152f);
+		_more.pixelInset = new Rect(0f, 0f, Screen.width * 0.093f, Screen.height * 0.152f);
 		_sound = GameObject.Find("sound").guiTexture;
-		_sound.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.093f, (float)Screen.height * 0.152f);
+		_sound.pixelInset = new Rect(0f, 0f, Screen.width * 0.093f, Screen.height * 0.152f);
 		_back = GameObject.Find("back").guiTexture;
-		_back.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.093f, (float)Screen.height * 0.152f);
+		_back.pixelInset = new Rect(0f, 0f, Screen.width * 0.093f, Screen.height * 0.152f);
 		vehicle = GameObject.Find("vehicle").guiTexture;
-		vehicle.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 2), (float)Screen.height / 1.3f);
+		vehicle.pixelInset = new Rect(0f, 0f, Screen.width / 2, Screen.height / 1.3f);
 
 		title = GameObject.Find("title").guiTexture;
 		// Both sides come from width, so the title keeps its shape on any aspect. At 1920 wide it
 		// is 213x192.
-		title.pixelInset = new Rect(0f, 0f, (float)(Screen.width / 9), (float)(Screen.width / 10));
+		title.pixelInset = new Rect(0f, 0f, Screen.width / 9, Screen.width / 10);
 
 		// x and y are GUITexture screen fractions from 0 to 1; only z is taken from the stored
 		// positions. Three buttons slide to y 0.28 over 1 s.
@@ -95,15 +95,15 @@ public class settingsnew : MonoBehaviour
 		iTween.MoveTo(_sound.gameObject, iTween.Hash("x", 0.56, "y", 0.28, "z", soundPos.z, "time", 1f, "delay", 0, "easetype", "easeInStrong"));
 		iTween.MoveTo(_more.gameObject, iTween.Hash("x", 0.457, "y", 0.28, "z", morePos.z, "time", 1f, "delay", 0, "easetype", "easeInStrong"));
 		lboard = GameObject.Find("lBorad").guiTexture;
-		lboard.pixelInset = new Rect(0f, 0f, (float)Screen.width / 9.5f, (float)(Screen.height / 4));
+		lboard.pixelInset = new Rect(0f, 0f, Screen.width / 9.5f, Screen.height / 4);
 
 
         noAds = GameObject.Find("gplus").guiTexture;
-        noAds.pixelInset = new Rect(0f, 0, (float)(Screen.width / 13), (float)(Screen.width / 14));
+        noAds.pixelInset = new Rect(0f, 0, Screen.width / 13, Screen.width / 14);
 
 
         bribevia = GameObject.Find("webaddress").guiTexture;
-        bribevia.pixelInset = new Rect(0f, 0, (float)(Screen.width / 4), (float)(Screen.width / 12));
+        bribevia.pixelInset = new Rect(0f, 0, Screen.width / 4, Screen.width / 12);
 
         // The title fades in after 0.2 s while scaling and dropping to y 0.25 with an elastic
         // ease.
