@@ -99,15 +99,15 @@ public class Store : MonoBehaviour
 		iTween.FadeTo(background.gameObject, iTween.Hash("alpha", 1, "time", .5f, "delay", 0f, "easetype", "easeincubic"));
 		iTween.FadeTo(title.gameObject, iTween.Hash("alpha", 1, "time", 1, "delay", .2f, "easetype", "easeincubic"));
 		iTween.ScaleTo(title.gameObject, iTween.Hash("x", .1, "y", .1, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
-		iTween.MoveTo(title.gameObject, iTween.Hash("y", (double)_titlePos.y, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
-		iTween.MoveTo(home.gameObject, iTween.Hash("y", (double)_homepos.y, "time", .5f, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo(mgames.gameObject, iTween.Hash("y", (double)_mgamespos.y, "time", 1, "delay", 1f, "easetype", "easeOutQuint"));
-		iTween.MoveTo(noads.gameObject, iTween.Hash("y", (double)_noadspos.y, "time", .75f, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo(trucks.gameObject, iTween.Hash("y", (double)_truckspos.y, "time", .75f, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo(levels.gameObject, iTween.Hash("y", (double)_levelspos.y, "time", .75f, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo(lockTex1.gameObject, iTween.Hash("y", (double)_lock1pos.y, "time",  .75f, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo(lockTex2.gameObject, iTween.Hash("y", (double)_lock2pos.y, "time",  .75f, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo(lockTex3.gameObject, iTween.Hash("y", (double)_lock3pos.y, "time",  .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(title.gameObject, iTween.Hash("y", _titlePos.y, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
+		iTween.MoveTo(home.gameObject, iTween.Hash("y", _homepos.y, "time", .5f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(mgames.gameObject, iTween.Hash("y", _mgamespos.y, "time", 1, "delay", 1f, "easetype", "easeOutQuint"));
+		iTween.MoveTo(noads.gameObject, iTween.Hash("y", _noadspos.y, "time", .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(trucks.gameObject, iTween.Hash("y", _truckspos.y, "time", .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(levels.gameObject, iTween.Hash("y", _levelspos.y, "time", .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(lockTex1.gameObject, iTween.Hash("y", _lock1pos.y, "time",  .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(lockTex2.gameObject, iTween.Hash("y", _lock2pos.y, "time",  .75f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(lockTex3.gameObject, iTween.Hash("y", _lock3pos.y, "time",  .75f, "delay", 1, "easetype", "easeOutQuint"));
 		
 		checkLocks();
 	

@@ -128,10 +128,10 @@ public class StorePage : MonoBehaviour
 		
 		iTween.FadeTo (title.gameObject, iTween.Hash ("alpha", 1, "time", 1, "delay", .2f, "easetype", "easeincubic"));
 		iTween.ScaleTo (title.gameObject, iTween.Hash ("x", .1, "y", .1, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
-		iTween.MoveTo (title.gameObject, iTween.Hash ("y", (double)_titlePos.y, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
-		iTween.MoveTo (lboard.gameObject, iTween.Hash ("y", (double)_lboardpos.y, "time", .5f, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo (noAds.gameObject, iTween.Hash ("y", (double)_noadPos.y, "time", 1, "delay", 1, "easetype", "EaseInOutElastic"));
-		iTween.MoveTo (bribevia.gameObject, iTween.Hash ("y", (double)_timuzpos.y, "time", .5f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo (title.gameObject, iTween.Hash ("y", _titlePos.y, "time", 1, "delay", 0, "easetype", "easeOutElastic"));
+		iTween.MoveTo (lboard.gameObject, iTween.Hash ("y", _lboardpos.y, "time", .5f, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo (noAds.gameObject, iTween.Hash ("y", _noadPos.y, "time", 1, "delay", 1, "easetype", "EaseInOutElastic"));
+		iTween.MoveTo (bribevia.gameObject, iTween.Hash ("y", _timuzpos.y, "time", .5f, "delay", 1, "easetype", "easeOutQuint"));
 	
 		checkLocks ();
 	}
