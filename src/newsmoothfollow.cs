@@ -195,7 +195,6 @@ public class newsmoothfollow : MonoBehaviour
 		string s = Application.loadedLevelName;
 		// Substring(5) throws if the loaded scene name is shorter than five characters.
 		string s1 = s.Substring (5); 
-		string s2 = s1.ToString();
         levelNum = car_selection.LEVELNUMBER;
 
             // No minus one here, so playerPoses needs levelNum + 1 entries. Day 5 reads index 5.
@@ -208,7 +207,7 @@ public class newsmoothfollow : MonoBehaviour
 		{
 			selectedtruck = "Bus1";
 		}
-		truck = (GameObject)Instantiate (Resources.Load (selectedtruck)) as GameObject;
+		truck = (GameObject)Instantiate (Resources.Load (selectedtruck));
 		truck.transform.position = playerpos.transform.position;
 		truck.transform.rotation = playerpos.transform.rotation;
 		// The follow target is looked up by the name "truck", not taken from the spawned instance.
@@ -345,8 +344,7 @@ public class newsmoothfollow : MonoBehaviour
         myStyle.fontSize = 20;
         if (showbtns)
         {
-            float startingTime = newsmoothfollow.startTime;
-            restSeconds = countDownSeconds - (Time.time - startingTime);
+            restSeconds = countDownSeconds - (Time.time - startTime);
             if(restSeconds == 60)
             {
                 print("One Minute Left");
