@@ -43,7 +43,6 @@ public class JMenu : MonoBehaviour {
 		// Static, so it counts menu openings across scene loads for the whole session.
 		showedtimes ++;
 		
-		int b  = PlayerPrefs.GetInt("Sound", 0);
 		PlayerPrefs.SetInt("DBg",0);
 
 		settings_Btn = GameObject.Find("settingsBtn").guiTexture;
@@ -57,12 +56,10 @@ public class JMenu : MonoBehaviour {
 		pos1 = GameObject.Find("pose1");
 		pos2 = GameObject.Find("pose2");
 		
-		positionA = new Vector3(pos1.transform.position.x , pos1.transform.position.y , pos1.transform.position.z);
-		positionB = new Vector3(pos2.transform.position.x , pos2.transform.position.y , pos2.transform.position.z);
+		positionA = pos1.transform.position;
+		positionB = pos2.transform.position;
 		
 		
-		newPosition = transform.position ;
-		// The first assignment is overwritten straight away; the target starts at positionA.
 		newPosition = positionA;
 	
 		globalVar.totalScore =(int)PlayerPrefs.GetFloat("AllDaysEarning");
