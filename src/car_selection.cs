@@ -655,7 +655,7 @@ public class car_selection : MonoBehaviour {
 			newsmoothfollow.levelNum=LEVELNUMBER;
 			print(LEVELNUMBER+"level number in random");
 			Application.LoadLevel ("Loading");
-			print(Loading.levelName.ToString()+" lname");
+			print(Loading.levelName+" lname");
 		}
 	}
 
@@ -675,41 +675,41 @@ public class car_selection : MonoBehaviour {
 				case 1:
 					// For case 1, the neighbours wrap: vehicle 6 is the one before it and vehicle
 					// 2 the one after.
-					taxi_new_1.transform.position = new Vector3 (taxi1Pos.x,taxi1Pos.y,taxi1Pos.z);
-					taxi_new_6.transform.position = new Vector3 (taxi6PrePos.x,taxi6PrePos.y,taxi6PrePos.z);
-					taxi_new_2.transform.position = new Vector3 (taxi2PrePos.x,taxi2PrePos.y,taxi2PrePos.z);
+					taxi_new_1.transform.position = taxi1Pos;
+					taxi_new_6.transform.position = taxi6PrePos;
+					taxi_new_2.transform.position = taxi2PrePos;
 					checkForActive();
 
 				break;
 				case 2:
-					taxi_new_2.transform.position = new Vector3 (taxi2Pos.x,taxi2Pos.y,taxi2Pos.z);
-					taxi_new_1.transform.position = new Vector3 (taxi1PrePos.x,taxi1PrePos.y,taxi1PrePos.z);
-					taxi_new_3.transform.position = new Vector3 (taxi3PrePos.x,taxi3PrePos.y,taxi3PrePos.z);
+					taxi_new_2.transform.position = taxi2Pos;
+					taxi_new_1.transform.position = taxi1PrePos;
+					taxi_new_3.transform.position = taxi3PrePos;
 					checkForActive();
 
 				break;
 				case 3:
-					taxi_new_3.transform.position = new Vector3 (taxi3Pos.x,taxi3Pos.y,taxi3Pos.z);
-					taxi_new_2.transform.position = new Vector3 (taxi2PrePos.x,taxi2PrePos.y,taxi2PrePos.z);
-					taxi_new_4.transform.position = new Vector3 (taxi4PrePos.x,taxi4PrePos.y,taxi4PrePos.z);
+					taxi_new_3.transform.position = taxi3Pos;
+					taxi_new_2.transform.position = taxi2PrePos;
+					taxi_new_4.transform.position = taxi4PrePos;
 					checkForActive();
 				break;
 				case 4:
-					taxi_new_4.transform.position = new Vector3 (taxi4Pos.x,taxi4Pos.y,taxi4Pos.z);
-					taxi_new_3.transform.position = new Vector3 (taxi3PrePos.x,taxi3PrePos.y,taxi3PrePos.z);
-					taxi_new_5.transform.position = new Vector3 (taxi5PrePos.x,taxi5PrePos.y,taxi5PrePos.z);
+					taxi_new_4.transform.position = taxi4Pos;
+					taxi_new_3.transform.position = taxi3PrePos;
+					taxi_new_5.transform.position = taxi5PrePos;
 					checkForActive();
 				break;
 				case 5:
-					taxi_new_5.transform.position = new Vector3 (taxi5Pos.x,taxi5Pos.y,taxi5Pos.z);
-					taxi_new_4.transform.position = new Vector3 (taxi4PrePos.x,taxi4PrePos.y,taxi4PrePos.z);
-					taxi_new_6.transform.position = new Vector3 (taxi6PrePos.x,taxi6PrePos.y,taxi6PrePos.z);
+					taxi_new_5.transform.position = taxi5Pos;
+					taxi_new_4.transform.position = taxi4PrePos;
+					taxi_new_6.transform.position = taxi6PrePos;
 					checkForActive();
 				break;
 				case 6:
-					taxi_new_6.transform.position = new Vector3 (taxi6Pos.x,taxi6Pos.y,taxi6Pos.z);
-					taxi_new_5.transform.position = new Vector3 (taxi5PrePos.x,taxi5PrePos.y,taxi5PrePos.z);
-					taxi_new_1.transform.position = new Vector3 (taxi1PrePos.x,taxi1PrePos.y,taxi1PrePos.z);
+					taxi_new_6.transform.position = taxi6Pos;
+					taxi_new_5.transform.position = taxi5PrePos;
+					taxi_new_1.transform.position = taxi1PrePos;
 					checkForActive();
 				break;
 				
