@@ -66,60 +66,58 @@ public class pausescreen : MonoBehaviour
 		{
 			MovementControl(Input.mousePosition);
 
+			
+			if(homeBtn.HitTest(Input.mousePosition))
 			{
-				
-				if(homeBtn.HitTest(Input.mousePosition))
+				PlayerPrefs.SetInt("DBg" , 0);
+				// Time scale carries across scene loads, so it is set back to 1 before leaving
+				// the paused game.
+				Time.timeScale = 1;
+				Application.LoadLevel("JMenu");
+				if(mute.mute1 == false)
 				{
-					PlayerPrefs.SetInt("DBg" , 0);
-					// Time scale carries across scene loads, so it is set back to 1 before leaving
-					// the paused game.
-					Time.timeScale = 1;
-					Application.LoadLevel("JMenu");
-					if(mute.mute1 == false)
-					{
-						AudioListener.volume = 1;
-					}
-					else
-					{
-						AudioListener.volume = 0;
-					}
+					AudioListener.volume = 1;
+				}
+				else
+				{
+					AudioListener.volume = 0;
+				}
+			}
+
+			if (closeBtn.HitTest(Input.mousePosition))
+			{
+			}
+			if(resetBtn.HitTest(Input.mousePosition))
+			{
+
+
+                // Retry clears the run's earnings and pickup/drop flags, then reloads through
+                // the Loading scene with LEVEL1.
+                resetValues();
+
+				globalVar.pickUp1 = true;
+				globalVar.pickUp2 = true;
+				globalVar.drop1 = true;
+				globalVar.drop2 = true;
+
+
+				JControlledCar.passcamera = false;
+				JControlledCar.camview = 5;
+				Loading.levelName = "LEVEL1";
+				Application.LoadLevel("Loading");
+				newsmoothfollow.showbtns = false;
+				Time.timeScale = 1;
+				if (mute.mute1 == false)
+				{
+					AudioListener.volume = 1;
+				}
+				else
+				{
+					AudioListener.volume = 0;
 				}
 
-				if (closeBtn.HitTest(Input.mousePosition))
-				{
-				}
-				if(resetBtn.HitTest(Input.mousePosition))
-				{
+			}
 
-
-                    // Retry clears the run's earnings and pickup/drop flags, then reloads through
-                    // the Loading scene with LEVEL1.
-                    resetValues();
-
-					globalVar.pickUp1 = true;
-					globalVar.pickUp2 = true;
-					globalVar.drop1 = true;
-					globalVar.drop2 = true;
-
-
-					JControlledCar.passcamera = false;
-					JControlledCar.camview = 5;
-					Loading.levelName = "LEVEL1";
-					Application.LoadLevel("Loading");
-					newsmoothfollow.showbtns = false;
-					Time.timeScale = 1;
-					if (mute.mute1 == false)
-					{
-						AudioListener.volume = 1;
-					}
-					else
-					{
-						AudioListener.volume = 0;
-					}
-
-				}
-	
-	}
 			
 			
 		}
