@@ -292,8 +292,6 @@ public class car_selection : MonoBehaviour {
 	void OnGUI(){
 		GUI.skin = guiskin;
 		
-		GUIStyle guiStyle = new GUIStyle();
-		
 		guiskin.label.fontSize = Screen.width/50;
 
 		
